@@ -71,6 +71,10 @@ namespace Jalbevo.GeoBlock.Tests
             Assert.Equal(active, bases.ActiveDatabase.FilePath);
             object[] saved = (object[])new DirectoryEntry("IIS://localhost/w3svc").Properties["GeoBlockDatabases"].Value;
             Assert.Equal(new[] { active, listed }, saved.Cast<string>().OrderBy(p => p));
+
+            // A metabase that holds no GeoBlockActiveDb yet, as on the first run.
+            TestFiles.UseMetabase(_folder, "GeoBlockDatabases=" + listed);
+            Assert.Null(new DataBases().ActiveDatabase);
         }
     }
 }

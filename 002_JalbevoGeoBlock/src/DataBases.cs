@@ -39,7 +39,7 @@ namespace Jalbevo.GeoBlock
                 }
                 catch (Exception) { }
             }
-            string activePath = entry.Properties["GeoBlockActiveDb"].Value.ToString();
+            string activePath = Convert.ToString(entry.Properties["GeoBlockActiveDb"].Value);
             try
             {
                 // The active database is also added to the list, so it is kept even if it was
