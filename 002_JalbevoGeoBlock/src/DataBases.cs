@@ -27,30 +27,32 @@ namespace Jalbevo.GeoBlock
             _hash.Clear();
             _activeDbHash = String.Empty;
             
-            DirectoryEntry entry = new DirectoryEntry("IIS://localhost/w3svc");
-            foreach (string path in entry.Properties["GeoBlockDatabases"])
+            using (DirectoryEntry entry = new DirectoryEntry("IIS://localhost/w3svc"))
             {
+                foreach (string path in entry.Properties["GeoBlockDatabases"])
+                {
+                    try
+                    {
+                        GeoDatabase gdb = new GeoDatabase(path);
+                        // Keyed by checksum: a second path with identical content replaces the first,
+                        // and unreadable or invalid files are dropped silently.
+                        _hash[gdb.Checksum] = gdb;
+                    }
+                    catch (Exception) { }
+                }
+                string activePath = Convert.ToString(entry.Properties["GeoBlockActiveDb"].Value);
                 try
                 {
-                    GeoDatabase gdb = new GeoDatabase(path);
-                    // Keyed by checksum: a second path with identical content replaces the first,
-                    // and unreadable or invalid files are dropped silently.
+                    // The active database is also added to the list, so it is kept even if it was
+                    // missing from GeoBlockDatabases.
+                    GeoDatabase gdb = new GeoDatabase(activePath);
                     _hash[gdb.Checksum] = gdb;
+                    // If the active file cannot be read, _activeDbHash stays empty and ActiveDatabase
+                    // returns null.
+                    _activeDbHash = gdb.Checksum;
                 }
                 catch (Exception) { }
             }
-            string activePath = Convert.ToString(entry.Properties["GeoBlockActiveDb"].Value);
-            try
-            {
-                // The active database is also added to the list, so it is kept even if it was
-                // missing from GeoBlockDatabases.
-                GeoDatabase gdb = new GeoDatabase(activePath);
-                _hash[gdb.Checksum] = gdb;
-                // If the active file cannot be read, _activeDbHash stays empty and ActiveDatabase
-                // returns null.
-                _activeDbHash = gdb.Checksum;
-            }
-            catch (Exception) { }
 
             //added for consistency
             Save();
@@ -60,27 +62,28 @@ namespace Jalbevo.GeoBlock
         /// </summary>
         public void Save()
         {
-            DirectoryEntry entry = new DirectoryEntry("IIS://localhost/w3svc");
-            
-            // An active checksum that is no longer attached clears the stored active path.
-            if (_hash.ContainsKey(_activeDbHash))
+            using (DirectoryEntry entry = new DirectoryEntry("IIS://localhost/w3svc"))
             {
-                entry.Properties["GeoBlockActiveDb"].Value = ((GeoDatabase)_hash[_activeDbHash]).FilePath;
-            }
-            else
-            {
-                entry.Properties["GeoBlockActiveDb"].Value = String.Empty;
-            }
+                // An active checksum that is no longer attached clears the stored active path.
+                if (_hash.ContainsKey(_activeDbHash))
+                {
+                    entry.Properties["GeoBlockActiveDb"].Value = ((GeoDatabase)_hash[_activeDbHash]).FilePath;
+                }
+                else
+                {
+                    entry.Properties["GeoBlockActiveDb"].Value = String.Empty;
+                }
             
-            // The list is rebuilt from the table each time, so its order follows Hashtable order,
-            // not attach order.
-            entry.Properties["GeoBlockDatabases"].Clear();
+                // The list is rebuilt from the table each time, so its order follows Hashtable order,
+                // not attach order.
+                entry.Properties["GeoBlockDatabases"].Clear();
 
-            foreach (GeoDatabase gdb in _hash.Values)
-            {
-                entry.Properties["GeoBlockDatabases"].Add(gdb.FilePath);
+                foreach (GeoDatabase gdb in _hash.Values)
+                {
+                    entry.Properties["GeoBlockDatabases"].Add(gdb.FilePath);
+                }
+                entry.CommitChanges();
             }
-            entry.CommitChanges();
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ using System.IO;
 
 namespace System.DirectoryServices
 {
-    public class DirectoryEntry
+    public class DirectoryEntry : System.ComponentModel.Component
     {
         private readonly string _file = Environment.GetEnvironmentVariable("IIS_METABASE_FILE");
         private readonly PropertyCollection _properties = new PropertyCollection();
