@@ -242,11 +242,11 @@ namespace Jalbevo.MSTask
         /// than celt may come back.
         /// </summary>
         [PreserveSig] // preserve Sig because return type is HRESULT
-        int Next(ulong celt, 
-            ref string[] rgpwszNames,
-            ref UInt64 pceltFetched);
+        int Next(uint celt, 
+            out IntPtr rgpwszNames,
+            out uint pceltFetched);
 
-        void Skip(ulong celt);
+        void Skip(uint celt);
         void Reset();
         IEnumWorkItems Clone();
     }
