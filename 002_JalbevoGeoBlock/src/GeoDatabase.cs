@@ -135,7 +135,7 @@ namespace Jalbevo.GeoBlock
                 _date = DateTime.Now;
                 // if the Info string contains a datestring
                 // then we take the parse-date, else thewile creation date
-                for (int i = 0; i < _dbInfo.Length - 9; i++)
+                for (int i = 0; i < _dbInfo.Length - 8; i++)
                 {
                     if (Char.IsWhiteSpace(_dbInfo[i]))
                     {
