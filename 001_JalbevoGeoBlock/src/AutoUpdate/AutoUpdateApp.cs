@@ -49,10 +49,10 @@ namespace Jalbevo.GeoBlock.AutoUpdate
 
             string url = service.GetAllRecords(Jalbevo.GeoBlock.Service.DatabaseFormat.Binary, 0);
             string tempFile = Path.GetTempFileName();
-            WebClient client = new WebClient();
-            client.DownloadFile(url, tempFile);
             try
             {
+                using (WebClient client = new WebClient())
+                    client.DownloadFile(url, tempFile);
                 var newBase = new GeoDatabase(tempFile);
                 bool exists = false;
                 foreach (GeoDatabase oldBase in bases.AllBases)
