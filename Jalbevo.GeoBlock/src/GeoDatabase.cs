@@ -63,7 +63,7 @@ namespace Jalbevo.GeoBlock
             // check below throws.
             using (FileStream fs = File.OpenRead(_Path))
             {
-                fs.Seek(-3, SeekOrigin.End);
+                fs.Seek(-SEGMENT_RECORD_LENGTH, SeekOrigin.End);
                 Byte[] array = new byte[SEGMENT_RECORD_LENGTH];
                 // find structure info
                 for (int i = 0; i < STRUCTURE_INFO_MAX_SIZE; i++)
@@ -71,7 +71,7 @@ namespace Jalbevo.GeoBlock
                     fs.Read(array, 0, SEGMENT_RECORD_LENGTH);
                     if (array[0] == 255 && array[1] == 255 && array[2] == 255)
                     {
-                        // weíve found it.
+                        // we've found it.
                         Int64 pos = fs.Position;
                         // Step back over the marker and one more segment so the info scan starts
                         // just before the marker.
@@ -103,7 +103,7 @@ namespace Jalbevo.GeoBlock
                     // one byte towards the start of the file.
                     fs.Seek(-SEGMENT_RECORD_LENGTH - 1, SeekOrigin.Current);
                 }
-                // adjust type number... not sure if itís accurate
+                // adjust type number... not sure if it's accurate
                 if (_dbType >= 106) _dbType -= 105;
                 // Only the two city editions are accepted; any other edition, including the -1
                 // left when no marker was found, throws.
@@ -116,7 +116,7 @@ namespace Jalbevo.GeoBlock
                     {
                         // Segment count is a 3-byte little-endian value: bytes 0x10, 0x27, 0x00
                         // give 0x002710 = 10000.
-                        _segments += (int)(buf[j] & 0xFF) << (j * 8);
+                        _segments += (buf[j] & 0xFF) << (j * 8);
                     }
                 }
                 else
