@@ -47,7 +47,7 @@ namespace Jalbevo.GeoBlock.AutoUpdate
             signature.SignatureOptions = SignatureOptions.IncludeSoapBody;
             service.RequestSoapContext.Security.Elements.Add(signature);
 
-            string url = service.GetAllRecords(Jalbevo.GeoBlock.Service.DatabaseFormat.Binary, 0);
+            string url = service.GetAllRecords(DatabaseFormat.Binary, 0);
             string tempFile = Path.GetTempFileName();
             try
             {
